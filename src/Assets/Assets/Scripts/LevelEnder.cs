@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public abstract class LevelEnder
+{
+	public abstract void EndLevel();
+}

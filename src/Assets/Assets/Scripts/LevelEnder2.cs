@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LevelCaveEnder : LevelEnder
+{
+	public override void EndLevel() {
+	}
+}

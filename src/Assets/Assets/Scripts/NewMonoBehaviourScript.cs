@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class NextLevel : InputPressed 
+{
+
+	public override void HandleEvent() {
+			Camera.main.GetComponent<PerspectiveSwitcher>().TogglePerspective();
+	}
+}

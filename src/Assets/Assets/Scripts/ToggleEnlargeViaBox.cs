@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class ToggleEnlargeViaBox : MonoBehaviour {
+
+	void OnTriggerEnter(Collider other){
+		if(other.tag == "Player"){
+			((ScalePressed)other.GetComponents<ScalePressed>()[1]).enabled = false;
+		}
+	}
+	void OnTriggerExit(Collider other){
+		if(other.tag == "Player"){
+			((ScalePressed)other.GetComponents<ScalePressed>()[1]).enabled = true;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[RequireComponent(typeof(TimeReverse))]
+public class Revert : InputChord {
+	public override void HandleEvent () {
+
+		TimeReverse rev = (TimeReverse)gameObject.GetComponent(typeof(TimeReverse));
+
+		rev.StartReversing(true);
+	}
+}

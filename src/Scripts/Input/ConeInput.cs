@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class ConeInput : InputPressed {
+
+	public override void HandleEvent () {
+
+		//help system test
+		foreach (ConeHelper helper in ConeHelper.helpers) {
+
+			DestroyImmediate(helper.gameObject);
+		}
+
+		foreach (ConeBreaker breaker in ConeBreaker.cones) {
+
+			breaker.Break();
+		}
+	}
+}
