@@ -178,6 +178,8 @@ public class TimeReverse : MonoBehaviour {
 			
 			yield return 1;
 		}
+		gameObject.transform.position = toPos;
+		gameObject.transform.rotation = toRot;
 	}
 	
 	public Coroutine LerpToTranslation(Vector3 toPos, Quaternion toRot, float duration) {

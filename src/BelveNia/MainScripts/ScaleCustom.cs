@@ -17,6 +17,8 @@ public class ScaleCustom : MonoBehaviour {
 
 			yield return 1;
 		}
+		gameObject.transform.localScale = toScale;
+		player2.transform.localScale = toScale2;
 
 		CharacterControl scriptReference = (CharacterControl) GetComponent(typeof(CharacterControl));
 		scriptReference.enabled = true;	
