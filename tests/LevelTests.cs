@@ -54,9 +54,11 @@ public class LevelTests {
 	[Fact]
 	public void ScalingIsSmoothStaysWithinItsLimitsAndResizesTheCamera () {
 		Camera camera = level.mainCamera.GetComponent<Camera>();
+		level.player2.GetComponent<CharacterController>().radius = 2;
 		Play.Frames(1);
 		Play.Frames(1, KeyCode.Z);
 		Play.Frames(1);
+		Assert.True(level.player2.transform.position.y < level.player.transform.position.y);
 		Play.Frames(1, KeyCode.X);
 		Assert.InRange(level.player.transform.localScale.y, 0.51f, 0.99f);
 		Assert.Equal(2.5f, camera.orthographicSize);
@@ -126,6 +128,8 @@ public class LevelTests {
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.True(level.player == null && level.fade == null);
 		Assert.True(GameManager.main != null);
+		GameManager.main.LoadLevel(2);
+		Assert.Equal(2, Application.loadedLevel);
 	}
 
 	[Fact]

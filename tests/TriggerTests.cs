@@ -91,6 +91,15 @@ public class TriggerTests {
 		Assert.True(helper == null);
 		Assert.True(child.transform.parent == null && child.collider2D.enabled && !child.rigidbody2D.isKinematic);
 		Assert.True(cone == null && child != null);
+
+		GameObject cone2 = new GameObject("Cone 2");
+		cone2.AddComponent<Rigidbody2D>().isKinematic = true;
+		cone2.AddComponent<ConeBreaker>();
+		dropper = new GameObject("Dropper 2");
+		dropper.AddComponent<ConeDropper>();
+		Play.Frames(1);
+		dropper.SendMessage("OnTriggerEnter2D", Body<Collider2D>("Player"));
+		Assert.False(cone2.rigidbody2D.isKinematic);
 	}
 
 	[Fact]

@@ -20,15 +20,17 @@ public class SliceMeshTest : MonoBehaviour {
 			meshes[0].vertices = verticies[0];
 
 			verticies[1] = new Vector3[verts -1];
+			int j = 0;
 
-			for (int i = 0; i < verts - 1; i++) {
+			for (int i = 0; i < verts; i++) {
 
 				if (oldVerts[i] != mesh.vertices[randVert+1]) {
 
-					verticies[1][i] = oldVerts[i];
+					verticies[1][j++] = oldVerts[i];
 
 				}
 			}
+			meshes[1].vertices = verticies[1];
 
 			for (int k = 0; k < 2; k++) {
 
@@ -41,12 +43,13 @@ public class SliceMeshTest : MonoBehaviour {
 
 				meshes[k].uv = uvs;
 
-				meshes[k].triangles = new int[meshes[k].vertices.Length];
+				int[] triangles = new int[meshes[k].vertices.Length];
 
-				for (int i = 0; i < meshes[k].triangles.Length; i++) {
+				for (int i = 0; i < triangles.Length; i++) {
 
-					meshes[k].triangles[i] = i;
+					triangles[i] = i;
 				}
+				meshes[k].triangles = triangles;
 
 				meshes[k].RecalculateBounds();
 			}

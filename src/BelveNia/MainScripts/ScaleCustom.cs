@@ -41,7 +41,7 @@ public class ScaleCustom : MonoBehaviour {
 		toPosition = gameObject.transform.position;
 		toPosition.y += offsetY;
 		
-		CharacterController Heightcontroller2 = GetComponent<CharacterController>();
+		CharacterController Heightcontroller2 = player2.GetComponent<CharacterController>();
 		
 		float offsetY2 = ( -player2.transform.localScale.y + toScale2.y ) * Heightcontroller2.radius;
 		

@@ -5,7 +5,7 @@ public class ConeInput : InputPressed {
 	public override void HandleEvent () {
 
 		//help system test
-		foreach (ConeHelper helper in ConeHelper.helpers) {
+		foreach (ConeHelper helper in ConeHelper.helpers.ToArray()) {
 
 			DestroyImmediate(helper.gameObject);
 		}

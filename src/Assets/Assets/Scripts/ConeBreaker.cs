@@ -10,6 +10,10 @@ public class ConeBreaker : MonoBehaviour {
 		cones.Add(this);
 	}
 
+	void OnDestroy(){
+		cones.Remove(this);
+	}
+
 	public GameObject[] childCones;
 	public void Break(){
 		foreach(GameObject go in childCones){

@@ -9,5 +9,9 @@ public class ConeHelper : MonoBehaviour {
 	void Start () {
 		helpers.Add(this);	
 	}
+
+	void OnDestroy () {
+		helpers.Remove(this);
+	}
 	
 }

@@ -14,12 +14,12 @@ public class GameManager : MonoBehaviour {
 	}
 
 	public void LoadLevelAdditive(int index) {
-		LevelEnders[Application.loadedLevel].EndLevel();
+		if (Application.loadedLevel < LevelEnders.Length) LevelEnders[Application.loadedLevel].EndLevel();
 		Application.LoadLevelAdditive(index);
 	}
 
 	public void LoadLevel(int index) {
-		LevelEnders[Application.loadedLevel].EndLevel();
+		if (Application.loadedLevel < LevelEnders.Length) LevelEnders[Application.loadedLevel].EndLevel();
 		Application.LoadLevel(index);
 	}
 
