@@ -4,12 +4,12 @@ public class ToggleEnlargeViaBox : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other){
 		if(other.tag == "Player"){
-			((ScalePressed)other.GetComponents<ScalePressed>()[1]).enabled = false;
+			other.GetComponents<ScalePressed>()[1].enabled = false;
 		}
 	}
 	void OnTriggerExit(Collider other){
 		if(other.tag == "Player"){
-			((ScalePressed)other.GetComponents<ScalePressed>()[1]).enabled = true;
+			other.GetComponents<ScalePressed>()[1].enabled = true;
 		}
 	}
 }
