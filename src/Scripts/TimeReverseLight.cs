@@ -12,9 +12,6 @@ public class TimeReverseLight : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		Origposition = new Vector3();
-		Origquaternion = new Quaternion();
-
 		StartRecording();
 	}
 	

@@ -72,13 +72,9 @@ public class TimeReverse : MonoBehaviour {
 				float time = Time.time-lastRecordTime;
 				if (time > recordRate) {
 					
-					Vector3 pos = new Vector3();
-				
-					pos = gameObject.transform.position;
+					Vector3 pos = gameObject.transform.position;
 					
-					Quaternion quat = new Quaternion();
-					
-					quat = gameObject.transform.rotation;
+					Quaternion quat = gameObject.transform.rotation;
 					
 					positionStack.AddFirst(pos);
 					quaternionStack.AddFirst(quat);
@@ -101,13 +97,9 @@ public class TimeReverse : MonoBehaviour {
 		quaternionStack.Clear();
 		timeStepStack.Clear();
 
-		Vector3 pos = new Vector3();
+		Vector3 pos = gameObject.transform.position;
 		
-		pos = gameObject.transform.position;
-		
-		Quaternion quat = new Quaternion();
-		
-		quat = gameObject.transform.rotation;
+		Quaternion quat = gameObject.transform.rotation;
 
 		positionStack.AddFirst(pos);
 		quaternionStack.AddFirst(quat);

@@ -15,8 +15,7 @@ public class Player2Movement : MonoBehaviour {
 	
 	void Update () {
 		
-		Vector2 moveDirection; 
-		moveDirection = new Vector2();
+		Vector2 moveDirection = new Vector2();
 
 		if (!splitting) {		
 			float dist = Mathf.Abs(transform.position.x - player.transform.position.x);
@@ -50,9 +49,7 @@ public class Player2Movement : MonoBehaviour {
 			}
 			else if (dist > .3f)
 			{
-				float tempX;
-				
-				tempX = Mathf.SmoothDamp( transform.position.x, player.transform.position.x, ref velocity.x, smoothTime );
+				float tempX = Mathf.SmoothDamp( transform.position.x, player.transform.position.x, ref velocity.x, smoothTime );
 				
 				transform.position = new Vector3( tempX, transform.position.y, transform.position.z );
 			}

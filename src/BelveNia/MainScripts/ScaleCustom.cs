@@ -36,18 +36,14 @@ public class ScaleCustom : MonoBehaviour {
 		
 		float offsetY = ( -transform.localScale.y + toScale.y ) * Heightcontroller.radius;
 		
-		Vector3 toPosition = new Vector3();
-		
-		toPosition = gameObject.transform.position;
+		Vector3 toPosition = gameObject.transform.position;
 		toPosition.y += offsetY;
 		
 		CharacterController Heightcontroller2 = player2.GetComponent<CharacterController>();
 		
 		float offsetY2 = ( -player2.transform.localScale.y + toScale2.y ) * Heightcontroller2.radius;
 		
-		Vector3 toPosition2 = new Vector3();
-		
-		toPosition2 = player2.transform.position;
+		Vector3 toPosition2 = player2.transform.position;
 		toPosition2.y += offsetY2;
 
 		CharacterControl scriptReference = (CharacterControl) GetComponent(typeof(CharacterControl));
